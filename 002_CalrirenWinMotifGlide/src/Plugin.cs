@@ -525,7 +525,7 @@ namespace Calriren.Win.Motif.Glide
                 "\" Y=\"" + obj.Top +
                 "\" Width=\"" + obj.Width +
                 "\" Height=\"" + obj.Height +
-                "\" Alpha=\"255\" Direction=\"" + (obj.Direction == GlideOrientations.horizontal ? "horizontal" : "vertical") +
+                "\" Alpha=\"255\" Direction=\"" + (obj.Direction == GlideOrientations.Horizontal ? "horizontal" : "vertical") +
                 "\" SnapInterval=\"" + obj.SnapInterval +
                 "\" TickInterval=\"" + obj.TickInterval +
                 "\" TickColor=\"" + ColorToHex(obj.TickColor) +
@@ -826,7 +826,7 @@ namespace Calriren.Win.Motif.Glide
             obj.Height = int.Parse(xr.GetAttribute("Height"));
             // The comparison is case-sensitive. Only the lowercase "horizontal" gives horizontal,
             // and any other value gives vertical.
-            obj.Direction = (xr.GetAttribute("Direction") == "horizontal" ? GlideOrientations.horizontal : GlideOrientations.vertical);
+            obj.Direction = (xr.GetAttribute("Direction") == "horizontal" ? GlideOrientations.Horizontal : GlideOrientations.Vertical);
             obj.SnapInterval = int.Parse(xr.GetAttribute("SnapInterval"));
             obj.TickInterval = int.Parse(xr.GetAttribute("TickInterval"));
             obj.KnobSize = int.Parse(xr.GetAttribute("KnobSize"));
