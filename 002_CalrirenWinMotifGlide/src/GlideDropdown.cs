@@ -62,6 +62,16 @@ namespace Calriren.Win.Motif.Glide
             get { return _settings; }
         }
 
+        public override string Text
+        {
+            get { return this._text; }
+            set
+            {
+                this._text = value;
+                this.Invalidate();
+            }
+        }
+
         private GlideFonts _font;
         private Color _foreColor;
         private GlideDropdownOption[] _opts;

@@ -68,6 +68,12 @@ namespace Calriren.Win.Motif.Glide
                 _obj.GroupName = value;
             }
         }
+        [Category("Behavior")]
+        public string Value
+        {
+            get { return _obj.Value; }
+            set { _obj.Value = value; }
+        }
         [Category("Design")]
         public string Name
         {

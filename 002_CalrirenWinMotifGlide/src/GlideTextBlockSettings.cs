@@ -36,6 +36,19 @@ namespace Calriren.Win.Motif.Glide
         }
 
         /// <summary>
+        /// BackColor is painted only while this is true.
+        /// </summary>
+        [Category("Appearance")]
+        public bool ShowBackColor
+        {
+            get { return _obj.ShowBackColor; }
+            set
+            {
+                _obj.ShowBackColor = value;
+            }
+        }
+
+        /// <summary>
         /// Shown as Font, but it maps to the control's GFont rather than the Windows Forms Font
         /// property.
         /// </summary>

@@ -830,8 +830,9 @@ namespace Calriren.Win.Motif.Glide
             obj.SnapInterval = int.Parse(xr.GetAttribute("SnapInterval"));
             obj.TickInterval = int.Parse(xr.GetAttribute("TickInterval"));
             obj.KnobSize = int.Parse(xr.GetAttribute("KnobSize"));
-            obj.Minimum = int.Parse(xr.GetAttribute("Minimum"));
+            // Maximum goes first: the Minimum setter keeps Minimum below the current Maximum.
             obj.Maximum = int.Parse(xr.GetAttribute("Maximum"));
+            obj.Minimum = int.Parse(xr.GetAttribute("Minimum"));
             obj.Value = int.Parse(xr.GetAttribute("Value"));
             obj.TickColor = (Color)cc.ConvertFromString("#" + xr.GetAttribute("TickColor"));
             gw.Controls.Add(obj);

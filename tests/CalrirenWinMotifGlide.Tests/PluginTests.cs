@@ -68,7 +68,7 @@ namespace Calriren.Win.Motif.Glide.Tests
                     ShowBackground = false, Color = Color.FromArgb(0, 0, 23), OutlineColor = Color.FromArgb(0, 0, 24),
                     SelectedColor = Color.FromArgb(0, 0, 25), SelectedOutlineColor = Color.FromArgb(0, 0, 26) },
                 new GlideSlider { Name = "volume", Left = 17, Top = 18, Width = 210, Height = 40, Direction = GlideOrientations.Vertical,
-                    SnapInterval = 5, TickInterval = 20, TickColor = Color.FromArgb(27, 27, 0), KnobSize = 12, Minimum = 50, Maximum = 90, Value = 60 },
+                    SnapInterval = 5, TickInterval = 20, TickColor = Color.FromArgb(27, 27, 0), KnobSize = 12, Maximum = 300, Minimum = 150, Value = 200 },
                 new GlideTextBlock { Name = "title", Left = 19, Top = 20, Width = 110, Height = 25, GFont = GlideFonts.Droid_20,
                     FontColor = Color.FromArgb(28, 0, 28), TextAlign = StringAlignment.Far, TextVerticalAlign = StringAlignment.Center,
                     BackColor = Color.FromArgb(29, 0, 29), ShowBackColor = true, Text = "Hello" },
