@@ -106,12 +106,49 @@ namespace Calriren.Win.Motif.Glide.Tests
         public void MalformedNumberThrowsOutOfOpenAndAddsNoWidget()
         {
             var window = (GlideWindow)_plugin.DefaultWindowControl;
-            string file = Path.GetTempFileName();
-            File.WriteAllText(file, "<Glide Version=\"1.0.4\"><Window Name=\"w\" Width=\"320\" Height=\"240\" BackColor=\"FFFFFF\">"
+            string file = Write("<Glide Version=\"1.0.4\"><Window Name=\"w\" Width=\"320\" Height=\"240\" BackColor=\"FFFFFF\">"
                 + "<Button Name=\"b\" X=\"0\" Y=\"0\" Width=\"abc\" Height=\"32\" Text=\"\" Font=\"4\" FontColor=\"000000\""
                 + " DisabledFontColor=\"000000\" TintColor=\"000000\" TintAmount=\"0\"/></Window></Glide>");
             Assert.Throws<FormatException>(() => Open(file, window));
             Assert.Empty(window.Controls);
+        }
+
+        [Fact]
+        public void ElementNamesMatchInAnyCaseAndDirectionsOnlyInExactCase()
+        {
+            var window = (GlideWindow)Open(Write("<Glide Version=\"1.0.4\"><WINDOW Name=\"w\" Width=\"320\" Height=\"240\" BackColor=\"FFFFFF\">"
+                + "<progressbar Name=\"p\" X=\"0\" Y=\"0\" Width=\"80\" Height=\"16\" Direction=\"right\" MaxValue=\"100\" Value=\"5\"/>"
+                + "<SLIDER Name=\"s\" X=\"0\" Y=\"0\" Width=\"200\" Height=\"30\" Direction=\"Horizontal\" SnapInterval=\"1\" TickInterval=\"1\""
+                + " TickColor=\"000000\" KnobSize=\"1\" Minimum=\"1\" Maximum=\"9\" Value=\"5\"/></WINDOW></Glide>"), _plugin.DefaultWindowControl);
+            Assert.Equal(320, window.Width);
+            Assert.Equal(GlideDirections.Left, ((GlideProgressBar)window.Controls[0]).Direction);
+            Assert.Equal(GlideOrientations.Vertical, ((GlideSlider)window.Controls[1]).Direction);
+        }
+
+        [Fact]
+        public void OptionAfterAnotherWidgetThrows()
+        {
+            string file = Write("<Glide Version=\"1.0.4\"><Window Name=\"w\" Width=\"320\" Height=\"240\" BackColor=\"FFFFFF\">"
+                + "<Image Name=\"i\" X=\"0\" Y=\"0\" Width=\"32\" Height=\"32\" /><Option Value=\"1\">One</Option></Window></Glide>");
+            Assert.Throws<InvalidCastException>(() => Open(file, _plugin.DefaultWindowControl));
+        }
+
+        [Fact]
+        public void EveryFontSurvivesSaveAndOpen()
+        {
+            var window = (GlideWindow)_plugin.DefaultWindowControl;
+            var fonts = (GlideFonts[])Enum.GetValues(typeof(GlideFonts));
+            foreach (GlideFonts font in fonts)
+                window.Controls.Add(new GlideTextBlock { GFont = font });
+            var opened = (GlideWindow)SaveAndOpen(window);
+            Assert.Equal(fonts, opened.Controls.Cast<GlideTextBlock>().Select(t => t.GFont).ToArray());
+        }
+
+        private static string Write(string glide)
+        {
+            string file = Path.GetTempFileName();
+            File.WriteAllText(file, glide);
+            return file;
         }
 
         /// <summary>

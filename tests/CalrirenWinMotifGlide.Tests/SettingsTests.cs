@@ -16,6 +16,35 @@ namespace Calriren.Win.Motif.Glide.Tests
         }
 
         [Fact]
+        public void EditsOfEachKindReachTheLiveControl()
+        {
+            var button = new GlideButton();
+            Set(button.Settings, "Text", "Go");
+            Set(button.Settings, "Font", GlideFonts.Droid_16);
+            Set(button.Settings, "TintColor", Color.Teal);
+            Set(button.Settings, "Location", new Point(12, 34));
+            Assert.Equal("Go", button.Text);
+            Assert.Equal(16, button.Font.Size);
+            Assert.Equal(Color.Teal, button.TintColor);
+            Assert.Equal(new Point(12, 34), button.Location);
+
+            var dropdown = new GlideDropdown();
+            var options = new[] { new GlideDropdownOption { Text = "One", Value = "1" } };
+            Set(dropdown.Settings, "Options", options);
+            Set(dropdown.Settings, "Text", "Choose");
+            Assert.Same(options, dropdown.Options);
+            Assert.Equal("Choose", dropdown.Text);
+
+            var window = new GlideWindow();
+            Set(window.Settings, "Name", "Home");
+            Set(window.Settings, "BackColor", Color.Navy);
+            Set(window.Settings, "Size", new Size(480, 272));
+            Assert.Equal("Home", window.Name);
+            Assert.Equal(Color.Navy, window.BackColor);
+            Assert.Equal(new Size(480, 272), window.Size);
+        }
+
+        [Fact]
         public void TextBlockPaintsBackColorSwitchedOnInItsSettings()
         {
             var block = new GlideTextBlock();
