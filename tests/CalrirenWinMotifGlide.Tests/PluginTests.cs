@@ -154,7 +154,7 @@ namespace Calriren.Win.Motif.Glide.Tests
         /// <summary>
         /// Saves the window, then opens the file into a new window as the designer does.
         /// </summary>
-        internal IEmbeddedControl SaveAndOpen(IEmbeddedControl window)
+        private IEmbeddedControl SaveAndOpen(IEmbeddedControl window)
         {
             string file = Path.GetTempFileName();
             Assert.True(_plugin.SaveProject(file, window));
@@ -164,7 +164,7 @@ namespace Calriren.Win.Motif.Glide.Tests
         /// <summary>
         /// Opens a file into the window, passing the index of the header that the file starts with.
         /// </summary>
-        internal IEmbeddedControl Open(string file, IEmbeddedControl window)
+        private IEmbeddedControl Open(string file, IEmbeddedControl window)
         {
             string text = File.ReadAllText(file);
             int header = Array.FindIndex(_plugin.AcceptedHeaders, h => text.StartsWith((string)h.HeaderValue));
