@@ -134,16 +134,17 @@ namespace MotifHost
         private void AddWidget(string typeName)
         {
             IEmbeddedControl widget = _plugin.ControlByTypeName(typeName);
+            var control = (Control)widget;
             var window = (Control)_window;
             int number = 1;
             while (window.Controls.ContainsKey(typeName + number))
                 number++;
             widget.Settings.Name = typeName + number;
             // Mono cannot create the window of a control whose Text is null, as a new widget's is.
-            if (((Control)widget).Text == null)
-                ((Control)widget).Text = "";
-            window.Controls.Add((Control)widget);
-            ((Control)widget).BringToFront();
+            if (control.Text == null)
+                control.Text = "";
+            window.Controls.Add(control);
+            control.BringToFront();
             Select(widget);
             SetChanged(true);
         }
