@@ -19,6 +19,7 @@ namespace MotifHost
         private readonly PropertyGrid _grid = new PropertyGrid();
         private IEmbeddedControl _window;
         private string _file;
+        private Rectangle _pressBounds;
 
         /// <summary>
         /// An optional first argument is a file to open at start, as if chosen with Open.
@@ -93,9 +94,11 @@ namespace MotifHost
             if (_window != null)
                 ((Control)_window).Dispose();
             _window = _plugin.DefaultWindowControl;
-            var window = (Control)_window;
+            var window = (UserControl)_window;
             Hook(window);
             window.ControlAdded += (sender, e) => Hook(e.Control);
+            // The window sets its own size and colour on Load, after the grid was filled.
+            window.Load += (sender, e) => _grid.Refresh();
             _surface.Controls.Add(window);
             _file = null;
             Select(_window);
@@ -150,14 +153,24 @@ namespace MotifHost
         }
 
         /// <summary>
-        /// A press selects the control; the grid shows where a drag leaves it. Out of the tab
-        /// order, no widget takes the focus that a press gives the window.
+        /// A press selects the control; the grid shows where a drag leaves it, and a drag that
+        /// moved or resized it marks the project changed. Out of the tab order, no widget takes
+        /// the focus that a press gives the window.
         /// </summary>
         private void Hook(Control control)
         {
             control.TabStop = false;
-            control.MouseDown += (sender, e) => Select((IEmbeddedControl)control);
-            control.MouseUp += (sender, e) => _grid.Refresh();
+            control.MouseDown += (sender, e) =>
+            {
+                _pressBounds = control.Bounds;
+                Select((IEmbeddedControl)control);
+            };
+            control.MouseUp += (sender, e) =>
+            {
+                if (control.Bounds != _pressBounds)
+                    SetChanged(true);
+                _grid.Refresh();
+            };
         }
 
         private void Select(IEmbeddedControl control)
