@@ -136,7 +136,7 @@ namespace Calriren.Win.Motif.Glide
 
                 GlideWindow gw = (GlideWindow)defaultWindow;
                 // Only the RGB part of BackColor is written. The window's alpha is not stored.
-                doc += "<Window Name=\"" + gw.Name + "\" Width=\"" + gw.Width + "\" Height=\"" + gw.Height + "\" BackColor=\"" + ColorToHex(gw.BackColor) + "\">\r\n";
+                doc += "<Window Name=\"" + EscapeXml(gw.Name) + "\" Width=\"" + gw.Width + "\" Height=\"" + gw.Height + "\" BackColor=\"" + ColorToHex(gw.BackColor) + "\">\r\n";
 
                 // Controls are written in collection order. OpenProject adds them back in file
                 // order, so the order survives a save and reopen. A child of any other type is
@@ -173,10 +173,16 @@ namespace Calriren.Win.Motif.Glide
                 doc += "</Window>\r\n</Glide>";
 
                 System.IO.FileStream fs = new System.IO.FileStream(filename, System.IO.FileMode.Create, System.IO.FileAccess.Write);
-                byte[] data = System.Text.Encoding.UTF8.GetBytes(doc);
-                fs.Write(data, 0, data.Length);
-                fs.Close();
-                fs.Dispose();
+                try
+                {
+                    byte[] data = System.Text.Encoding.UTF8.GetBytes(doc);
+                    fs.Write(data, 0, data.Length);
+                }
+                finally
+                {
+                    fs.Close();
+                    fs.Dispose();
+                }
 
                 return true;
             }
@@ -203,64 +209,67 @@ namespace Calriren.Win.Motif.Glide
             settings.IgnoreWhitespace = true;
             XmlReader xr = XmlReader.Create(filename, settings);
 
-            while( xr.Read() )
+            try
             {
-                if(xr.IsStartElement())
+                while( xr.Read() )
                 {
-                    switch (xr.Name.ToLower())
+                    if(xr.IsStartElement())
                     {
-                        case "button":
-                            LoadButton(gw, xr);
-                            break;
-                        case "checkbox":
-                            LoadCheckbox(gw, xr);
-                            break;
-                        case "datagrid":
-                            LoadDataGrid(gw, xr);
-                            break;
-                        case "dropdown":
-                            LoadDropdown(gw, xr);
-                            break;
-                        case "image":
-                            LoadImage(gw, xr);
-                            break;
-                        case "option":
-                            // An Option element has no owner attribute, so it is attached to the
-                            // control added most recently. This works because SaveGlideDropdown
-                            // writes each Option directly inside its Dropdown, after the Dropdown
-                            // start tag. By that point LoadDropdown has already added the dropdown
-                            // to gw.Controls. The cast requires the last control to be a
-                            // GlideDropdown.
-                            LoadDropdownOption((GlideDropdown)gw.Controls[gw.Controls.Count - 1], xr);
-                            break;
-                        case "passwordbox":
-                            LoadPasswordBox(gw, xr);
-                            break;
-                        case "progressbar":
-                            LoadProgressBar(gw, xr);
-                            break;
-                        case "radiobutton":
-                            LoadRadioButton(gw, xr);
-                            break;
-                        case "slider":
-                            LoadSlider(gw, xr);
-                            break;
-                        case "textblock":
-                            LoadTextBlock(gw, xr);
-                            break;
-                        case "textbox":
-                            LoadTextBox(gw, xr);
-                            break;
-                        case "window":
-                            LoadWindow(gw, xr);
-                            break;
+                        switch (xr.Name.ToLower())
+                        {
+                            case "button":
+                                LoadButton(gw, xr);
+                                break;
+                            case "checkbox":
+                                LoadCheckbox(gw, xr);
+                                break;
+                            case "datagrid":
+                                LoadDataGrid(gw, xr);
+                                break;
+                            case "dropdown":
+                                LoadDropdown(gw, xr);
+                                break;
+                            case "image":
+                                LoadImage(gw, xr);
+                                break;
+                            case "option":
+                                // An Option element has no owner attribute, so it is attached to the
+                                // control added most recently. This works because SaveGlideDropdown
+                                // writes each Option directly inside its Dropdown, after the Dropdown
+                                // start tag. By that point LoadDropdown has already added the dropdown
+                                // to gw.Controls. The cast requires the last control to be a
+                                // GlideDropdown.
+                                LoadDropdownOption((GlideDropdown)gw.Controls[gw.Controls.Count - 1], xr);
+                                break;
+                            case "passwordbox":
+                                LoadPasswordBox(gw, xr);
+                                break;
+                            case "progressbar":
+                                LoadProgressBar(gw, xr);
+                                break;
+                            case "radiobutton":
+                                LoadRadioButton(gw, xr);
+                                break;
+                            case "slider":
+                                LoadSlider(gw, xr);
+                                break;
+                            case "textblock":
+                                LoadTextBlock(gw, xr);
+                                break;
+                            case "textbox":
+                                LoadTextBox(gw, xr);
+                                break;
+                            case "window":
+                                LoadWindow(gw, xr);
+                                break;
+                        }
                     }
                 }
             }
-
-            // Close runs only when reading completes. An exception from a Load method propagates
-            // to the caller.
-            xr.Close();
+            finally
+            {
+                xr.Close();
+            }
             return true;
         }
 
@@ -288,6 +297,15 @@ namespace Calriren.Win.Motif.Glide
             return c.R.ToString("X2") +
                    c.G.ToString("X2") +
                    c.B.ToString("X2");
+        }
+
+        /// <summary>
+        /// Escapes the characters that XML does not allow as they stand in an attribute or element
+        /// text, such as '&amp;', '&lt;' and '"'. XmlReader gives the original text back on load.
+        /// </summary>
+        private string EscapeXml(string s)
+        {
+            return System.Security.SecurityElement.Escape(s);
         }
 
         /// <summary>
@@ -361,17 +379,17 @@ namespace Calriren.Win.Motif.Glide
 
         /// <summary>
         /// The Alpha attribute is written as a constant 255 here and in every other Save method,
-        /// and no Load method reads it. Attribute values are inserted as they stand.
+        /// and no Load method reads it. Text values are escaped with EscapeXml.
         /// </summary>
         private string SaveGlideButton(GlideButton obj)
         {
             return
-                "<Button Name=\"" + obj.Name +
+                "<Button Name=\"" + EscapeXml(obj.Name) +
                 "\" X=\"" + obj.Left +
                 "\" Y=\"" + obj.Top +
                 "\" Width=\"" + obj.Width +
                 "\" Height=\"" + obj.Height +
-                "\" Alpha=\"255\" Text=\"" + obj.Text +
+                "\" Alpha=\"255\" Text=\"" + EscapeXml(obj.Text) +
                 "\" Font=\"" + GetFontId(obj.GFont) +
                 "\" FontColor=\"" + ColorToHex(obj.FontColor) +
                 "\" DisabledFontColor=\"" + ColorToHex(obj.DisabledFontColor) +
@@ -383,7 +401,7 @@ namespace Calriren.Win.Motif.Glide
         private string SaveGlideCheckbox(GlideCheckbox obj)
         {
             return
-                "<CheckBox Name=\"" + obj.Name +
+                "<CheckBox Name=\"" + EscapeXml(obj.Name) +
                 "\" X=\"" + obj.Left +
                 "\" Y=\"" + obj.Top +
                 "\" Width=\"" + obj.Width +
@@ -395,7 +413,7 @@ namespace Calriren.Win.Motif.Glide
         private string SaveGlideDataGrid(GlideDataGrid obj)
         {
             return
-                "<DataGrid Name=\"" + obj.Name +
+                "<DataGrid Name=\"" + EscapeXml(obj.Name) +
                 "\" X=\"" + obj.Left +
                 "\" Y=\"" + obj.Top +
                 "\" Width=\"" + obj.Width +
@@ -430,12 +448,12 @@ namespace Calriren.Win.Motif.Glide
         private string SaveGlideDropdown(GlideDropdown obj)
         {
             string doc =
-                "<Dropdown Name=\"" + obj.Name +
+                "<Dropdown Name=\"" + EscapeXml(obj.Name) +
                 "\" X=\"" + obj.Left +
                 "\" Y=\"" + obj.Top +
                 "\" Width=\"" + obj.Width +
                 "\" Height=\"" + obj.Height +
-                "\" Alpha=\"255\" Text=\"" + obj.Text +
+                "\" Alpha=\"255\" Text=\"" + EscapeXml(obj.Text) +
                 "\" Font=\"" + GetFontId(obj.GFont) +
                 "\" FontColor=\"" + ColorToHex(obj.FontColor) + "\"";
 
@@ -445,7 +463,7 @@ namespace Calriren.Win.Motif.Glide
             {
                 doc += ">\r\n";
                 for (int i = 0; i < obj.Options.Length; i++)
-                    doc += "<Option Value=\"" + obj.Options[i].Value + "\">" + obj.Options[i].Text + "</Option>\r\n";
+                    doc += "<Option Value=\"" + EscapeXml(obj.Options[i].Value) + "\">" + EscapeXml(obj.Options[i].Text) + "</Option>\r\n";
                 doc += "</Dropdown>";
             }
 
@@ -455,7 +473,7 @@ namespace Calriren.Win.Motif.Glide
         private string SaveGlideImage(GlideImage obj)
         {
             return
-                "<Image Name=\"" + obj.Name +
+                "<Image Name=\"" + EscapeXml(obj.Name) +
                 "\" X=\"" + obj.Left +
                 "\" Y=\"" + obj.Top +
                 "\" Width=\"" + obj.Width +
@@ -466,7 +484,7 @@ namespace Calriren.Win.Motif.Glide
         private string SaveGlidePasswordBox(GlidePasswordBox obj)
         {
             return
-                "<PasswordBox Name=\"" + obj.Name +
+                "<PasswordBox Name=\"" + EscapeXml(obj.Name) +
                 "\" X=\"" + obj.Left +
                 "\" Y=\"" + obj.Top +
                 "\" Width=\"" + obj.Width +
@@ -474,7 +492,7 @@ namespace Calriren.Win.Motif.Glide
                 "\" Alpha=\"255\" Font=\"" + GetFontId(obj.GFont) +
                 "\" FontColor=\"" + ColorToHex(obj.FontColor) +
                 "\" TextAlign=\"" + GetHorzAlign(obj.TextAlign) +
-                "\" Text=\"" + obj.Text +
+                "\" Text=\"" + EscapeXml(obj.Text) +
                 "\" />";
         }
         
@@ -484,7 +502,7 @@ namespace Calriren.Win.Motif.Glide
         private string SaveGlideProgressBar(GlideProgressBar obj)
         {
             return
-                "<ProgressBar Name=\"" + obj.Name +
+                "<ProgressBar Name=\"" + EscapeXml(obj.Name) +
                 "\" X=\"" + obj.Left +
                 "\" Y=\"" + obj.Top +
                 "\" Width=\"" + obj.Width +
@@ -497,14 +515,14 @@ namespace Calriren.Win.Motif.Glide
         private string SaveGlideRadioButton(GlideRadioButton obj)
         {
             return
-                "<RadioButton Name=\"" + obj.Name +
+                "<RadioButton Name=\"" + EscapeXml(obj.Name) +
                 "\" X=\"" + obj.Left +
                 "\" Y=\"" + obj.Top +
                 "\" Width=\"" + obj.Width +
                 "\" Height=\"" + obj.Height +
-                "\" Alpha=\"255\" Value=\"" + obj.Value +
+                "\" Alpha=\"255\" Value=\"" + EscapeXml(obj.Value) +
                 "\" Checked=\"" + BoolToString(obj.Checked) +
-                "\" GroupName=\"" + obj.GroupName +
+                "\" GroupName=\"" + EscapeXml(obj.GroupName) +
                 "\" ShowBackground=\"" + BoolToString(obj.ShowBackground) +
                 "\" Color=\"" + ColorToHex(obj.Color) +
                 "\" OutlineColor=\"" + ColorToHex(obj.OutlineColor) +
@@ -520,7 +538,7 @@ namespace Calriren.Win.Motif.Glide
         private string SaveGlideSlider(GlideSlider obj)
         {
             return
-                "<Slider Name=\"" + obj.Name +
+                "<Slider Name=\"" + EscapeXml(obj.Name) +
                 "\" X=\"" + obj.Left +
                 "\" Y=\"" + obj.Top +
                 "\" Width=\"" + obj.Width +
@@ -539,7 +557,7 @@ namespace Calriren.Win.Motif.Glide
         private string SaveGlideTextBlock(GlideTextBlock obj)
         {
             return
-                "<TextBlock Name=\"" + obj.Name +
+                "<TextBlock Name=\"" + EscapeXml(obj.Name) +
                 "\" X=\"" + obj.Left +
                 "\" Y=\"" + obj.Top +
                 "\" Width=\"" + obj.Width +
@@ -550,13 +568,13 @@ namespace Calriren.Win.Motif.Glide
                 "\" TextVerticalAlign=\"" + GetVertAlign(obj.TextVerticalAlign) +
                 "\" BackColor=\"" + ColorToHex(obj.BackColor) +
                 "\" ShowBackColor=\"" + BoolToString(obj.ShowBackColor) +
-                "\" Text=\"" + obj.Text + "\" />";
+                "\" Text=\"" + EscapeXml(obj.Text) + "\" />";
         }
 
         private string SaveGlideTextBox(GlideTextBox obj)
         {
             return
-                "<TextBox Name=\"" + obj.Name +
+                "<TextBox Name=\"" + EscapeXml(obj.Name) +
                 "\" X=\"" + obj.Left +
                 "\" Y=\"" + obj.Top +
                 "\" Width=\"" + obj.Width +
@@ -564,7 +582,7 @@ namespace Calriren.Win.Motif.Glide
                 "\" Alpha=\"255\" Font=\"" + GetFontId(obj.GFont) +
                 "\" FontColor=\"" + ColorToHex(obj.FontColor) +
                 "\" TextAlign=\"" + GetHorzAlign(obj.TextAlign) +
-                "\" Text=\"" + obj.Text +
+                "\" Text=\"" + EscapeXml(obj.Text) +
                 "\" />";
         }
 

@@ -43,12 +43,12 @@ namespace Calriren.Win.Motif.Glide.Tests
         public void SavedWindowOpensWithEveryAttributeAndOption()
         {
             var window = (GlideWindow)_plugin.DefaultWindowControl;
-            window.Name = "MainWindow";
+            window.Name = "Main & \"Home\"";
             window.Size = new Size(480, 272);
             window.BackColor = Color.FromArgb(10, 20, 30);
             window.Controls.AddRange(new Control[]
             {
-                new GlideButton { Name = "ok", Left = 1, Top = 2, Width = 90, Height = 40, Text = "OK", GFont = GlideFonts.Droid_16,
+                new GlideButton { Name = "ok", Left = 1, Top = 2, Width = 90, Height = 40, Text = "<OK & Go>", GFont = GlideFonts.Droid_16,
                     FontColor = Color.FromArgb(1, 2, 3), DisabledFontColor = Color.FromArgb(4, 5, 6), TintColor = Color.FromArgb(7, 8, 9), TintAmount = 77 },
                 new GlideCheckbox { Name = "agree", Left = 3, Top = 4, Width = 33, Height = 34, Checked = true },
                 new GlideDataGrid { Name = "grid", Left = 5, Top = 6, Width = 150, GFont = GlideFonts.Droid_8, RowCount = 5, RowHeight = 20,
@@ -58,13 +58,13 @@ namespace Calriren.Win.Motif.Glide.Tests
                     SelectedItemFontColor = Color.FromArgb(17, 0, 0), GridColor = Color.FromArgb(18, 0, 0), ScrollbarBackColor = Color.FromArgb(19, 0, 0),
                     ScrollbarScrubberColor = Color.FromArgb(20, 0, 0) },
                 new GlideDropdown { Name = "city", Left = 7, Top = 8, Width = 120, Height = 36, Text = "Pick", GFont = GlideFonts.Droid_9,
-                    FontColor = Color.FromArgb(0, 21, 0), Options = new[] { new GlideDropdownOption { Text = "Oslo", Value = "1" },
+                    FontColor = Color.FromArgb(0, 21, 0), Options = new[] { new GlideDropdownOption { Text = "Oslo & <Akershus>", Value = "<1>" },
                     new GlideDropdownOption { Text = "Bergen", Value = "2" } } },
                 new GlideImage { Name = "logo", Left = 9, Top = 10, Width = 64, Height = 48 },
                 new GlidePasswordBox { Name = "pin", Left = 11, Top = 12, Width = 70, Height = 30, GFont = GlideFonts.Droid_10,
                     FontColor = Color.FromArgb(0, 22, 0), TextAlign = StringAlignment.Center, Text = "secret" },
                 new GlideProgressBar { Name = "load", Left = 13, Top = 14, Width = 100, Height = 20, Direction = GlideDirections.Left, MaxValue = 50, Value = 30 },
-                new GlideRadioButton { Name = "red", Left = 15, Top = 16, Width = 30, Height = 31, Value = "r", Checked = true, GroupName = "colours",
+                new GlideRadioButton { Name = "red", Left = 15, Top = 16, Width = 30, Height = 31, Value = "r&g", Checked = true, GroupName = "<colours>",
                     ShowBackground = false, Color = Color.FromArgb(0, 0, 23), OutlineColor = Color.FromArgb(0, 0, 24),
                     SelectedColor = Color.FromArgb(0, 0, 25), SelectedOutlineColor = Color.FromArgb(0, 0, 26) },
                 new GlideSlider { Name = "volume", Left = 17, Top = 18, Width = 210, Height = 40, Direction = GlideOrientations.Vertical,
@@ -99,7 +99,7 @@ namespace Calriren.Win.Motif.Glide.Tests
                 }
             }
             var options = ((GlideDropdown)opened.Controls[3]).Options;
-            Assert.Equal(new[] { "Oslo=1", "Bergen=2" }, options.Select(o => o.Text + "=" + o.Value));
+            Assert.Equal(new[] { "Oslo & <Akershus>=<1>", "Bergen=2" }, options.Select(o => o.Text + "=" + o.Value));
         }
 
         [Fact]
