@@ -256,7 +256,7 @@ namespace Calriren.Win.Motif.Glide
         public bool Checked
         {
             get { return _checked; }
-            set { _checked = value;}
+            set { _checked = value; Invalidate(); }
         }
 
         private bool _move;
@@ -281,7 +281,7 @@ namespace Calriren.Win.Motif.Glide
         {
             lock (this)
             {
-                e.Graphics.DrawImage(Resources.checkbox_uc, 0, 0, 32, 32);
+                e.Graphics.DrawImage(_checked ? Resources.checkbox : Resources.checkbox_uc, 0, 0, 32, 32);
 
                 if (Focused)
                 {
@@ -793,7 +793,7 @@ namespace Calriren.Win.Motif.Glide
 
                 // The scrollbar is a plain strip along the right edge, covering the rows drawn
                 // before it.
-                if (ScrollbarWidth > 0)
+                if (ShowScrollbar && ScrollbarWidth > 0)
                     e.Graphics.FillRectangle(new SolidBrush(ScrollbarBackColor), new System.Drawing.Rectangle(Width - ScrollbarWidth, 0, ScrollbarWidth, Height));
 
                 if (Focused)

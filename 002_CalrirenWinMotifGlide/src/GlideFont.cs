@@ -71,16 +71,15 @@ namespace Calriren.Win.Motif.Glide
             }
         }
 
-        private static unsafe Font LoadFont(int fontSize)
+        private static Font LoadFont(int fontSize)
         {
-            // The byte array is pinned only while it is registered. The addresses are not used
-            // after the fixed block ends.
-            fixed (byte* fontData = Resources.DroidSans)
-            {
-                uint dummy = 0;
-                MYpfc.AddMemoryFont((IntPtr)fontData, Resources.DroidSans.Length);
-                AddFontMemResourceEx((IntPtr)fontData, (uint)Resources.DroidSans.Length, IntPtr.Zero, ref dummy);
-            }
+            // The byte array stays pinned for good: the private font collection keeps reading the
+            // font from this memory for as long as it lives. GDI makes its own copy.
+            byte[] data = Resources.DroidSans;
+            IntPtr fontData = GCHandle.Alloc(data, GCHandleType.Pinned).AddrOfPinnedObject();
+            uint dummy = 0;
+            MYpfc.AddMemoryFont(fontData, data.Length);
+            AddFontMemResourceEx(fontData, (uint)data.Length, IntPtr.Zero, ref dummy);
             // Only the first family in the private collection is used.
             return new Font(MYpfc.Families[0], fontSize);
         }

@@ -132,9 +132,8 @@ namespace Calriren.Win.Motif.Glide
             get { return _min; }
             set
             {
-                // Values of zero or less are ignored, so a Minimum of 0 set through this property
-                // is never stored.
-                if (value > 0)
+                // Negative values are ignored. Zero, the default, can be set again.
+                if (value >= 0)
                 {
                     _min = value;
                 }

@@ -58,7 +58,7 @@ namespace Calriren.Win.Motif.Glide
             }
         }
         /// <summary>
-        /// GlideSlider.Minimum ignores values of zero or less and keeps the minimum below the
+        /// GlideSlider.Minimum ignores negative values and keeps the minimum below the
         /// maximum.
         /// </summary>
         [Category("Behavior")]

@@ -93,7 +93,7 @@ namespace Calriren.Win.Motif.Glide.Tests
         }
 
         [Fact]
-        public void RadioButtonFillShowsCheckedState()
+        public void RadioButtonFillAndCheckboxRepaintShowCheckedState()
         {
             var radio = new GlideRadioButton();
             using (Bitmap bitmap = Draw(radio))
@@ -101,6 +101,13 @@ namespace Calriren.Win.Motif.Glide.Tests
             radio.Checked = true;
             using (Bitmap bitmap = Draw(radio))
                 Assert.Equal(radio.SelectedColor.ToArgb(), bitmap.GetPixel(15, 15).ToArgb());
+
+            var checkbox = new GlideCheckbox();
+            checkbox.CreateControl();
+            bool repainted = false;
+            checkbox.Invalidated += (sender, e) => repainted = true;
+            checkbox.Checked = true;
+            Assert.True(repainted);
         }
 
         [Fact]
@@ -163,14 +170,14 @@ namespace Calriren.Win.Motif.Glide.Tests
             Assert.Equal(80, slider.Value);
             slider.Value = 10;
             Assert.Equal(20, slider.Value);
-            slider.Minimum = 0;
             slider.Maximum = -5;
-            Assert.Equal(20, slider.Minimum);
             Assert.Equal(80, slider.Maximum);
             slider.Maximum = 15;
             Assert.Equal(21, slider.Maximum);
             slider.Minimum = 30;
             Assert.Equal(20, slider.Minimum);
+            slider.Minimum = 0;
+            Assert.Equal(0, slider.Minimum);
         }
 
         [Fact]
