@@ -476,12 +476,16 @@ namespace Calriren.Win.Motif.Glide
                 e.Graphics.FillRectangle(brush_i, new System.Drawing.Rectangle(0, 0, Width - 1, Height - 2));
                 e.Graphics.DrawRectangle(pen_o, new System.Drawing.Rectangle(0, 0, Width - 1, Height - 2));
                 e.Graphics.DrawLine(pen_i, 0, Height - 1, Width, Height - 1);
+                pen_o.Dispose();
+                pen_i.Dispose();
+                brush_o.Dispose();
+                brush_i.Dispose();
 
                 // The tint is laid over the body with TintAmount as its alpha. So 0 draws nothing
                 // and 255 covers the body fully in TintColor.
                 if (_tintAmount != 0)
-                    e.Graphics.FillRectangle(new SolidBrush(System.Drawing.Color.FromArgb(_tintAmount, _tint)), 
-                        new System.Drawing.Rectangle(0, 0, Width - 1, Height - 2));
+                    using (Brush tint = new SolidBrush(System.Drawing.Color.FromArgb(_tintAmount, _tint)))
+                        e.Graphics.FillRectangle(tint, new System.Drawing.Rectangle(0, 0, Width - 1, Height - 2));
 
                 // Draw text
                 StringFormat format = new StringFormat();
@@ -489,8 +493,10 @@ namespace Calriren.Win.Motif.Glide
                 // The text box is one font height tall and centred vertically. For example, Height
                 // 32 and a font height of 19 give y = 16 - 9 = 7, because both halves use integer
                 // division.
-                e.Graphics.DrawString(_text, Font, new SolidBrush(_foreColor),
-                    new System.Drawing.Rectangle(0, this.Height / 2 - Font.Height / 2, this.Width, Font.Height), format);
+                using (Brush brush = new SolidBrush(_foreColor))
+                    e.Graphics.DrawString(_text, Font, brush,
+                        new System.Drawing.Rectangle(0, this.Height / 2 - Font.Height / 2, this.Width, Font.Height), format);
+                format.Dispose();
 
                 if (Focused)
                 {
@@ -776,7 +782,8 @@ namespace Calriren.Win.Motif.Glide
                 Brush brush_i1 = new SolidBrush(ItemsBackColor);
                 Brush brush_i2 = new SolidBrush(ItemsAltBackColor);
                 Brush brush = brush_i2;
-                e.Graphics.FillRectangle(new SolidBrush(HeadersBackColor), new System.Drawing.Rectangle(0, 0, Width, RowHeight));
+                using (Brush brush_h = new SolidBrush(HeadersBackColor))
+                    e.Graphics.FillRectangle(brush_h, new System.Drawing.Rectangle(0, 0, Width, RowHeight));
                 h += RowHeight;
 
                 // A RowHeight of zero or less would never move h forward, so this loop relies on
@@ -790,11 +797,14 @@ namespace Calriren.Win.Motif.Glide
                     else
                         brush = brush_i1;
                 }
+                brush_i1.Dispose();
+                brush_i2.Dispose();
 
                 // The scrollbar is a plain strip along the right edge, covering the rows drawn
                 // before it.
                 if (ShowScrollbar && ScrollbarWidth > 0)
-                    e.Graphics.FillRectangle(new SolidBrush(ScrollbarBackColor), new System.Drawing.Rectangle(Width - ScrollbarWidth, 0, ScrollbarWidth, Height));
+                    using (Brush brush_s = new SolidBrush(ScrollbarBackColor))
+                        e.Graphics.FillRectangle(brush_s, new System.Drawing.Rectangle(Width - ScrollbarWidth, 0, ScrollbarWidth, Height));
 
                 if (Focused)
                 {
@@ -1063,9 +1073,9 @@ namespace Calriren.Win.Motif.Glide
             {
                 if (_showBackground)
                 {
-                    e.Graphics.FillRectangle(new LinearGradientBrush(new System.Drawing.Rectangle(0, 0, Width, Height),
-                        System.Drawing.Color.White, System.Drawing.Color.FromArgb(210, 210, 210), 90.0f),
-                        new System.Drawing.Rectangle(0, 0, Width, Height));
+                    using (Brush back = new LinearGradientBrush(new System.Drawing.Rectangle(0, 0, Width, Height),
+                        System.Drawing.Color.White, System.Drawing.Color.FromArgb(210, 210, 210), 90.0f))
+                        e.Graphics.FillRectangle(back, new System.Drawing.Rectangle(0, 0, Width, Height));
                 }
 
                 // Checked chooses the selected pair of colours for both the fill and the outline.
@@ -1074,8 +1084,10 @@ namespace Calriren.Win.Motif.Glide
 
                 // The circle is drawn at a fixed 23-pixel size at offset 4, matching the default
                 // 32x32 size. It does not scale with Width or Height.
-                e.Graphics.FillEllipse(new SolidBrush(color), new System.Drawing.Rectangle(4, 4, 23, 23));
-                e.Graphics.DrawEllipse(new Pen(outline), new System.Drawing.Rectangle(4, 4, 23, 23));
+                using (Brush fill = new SolidBrush(color))
+                    e.Graphics.FillEllipse(fill, new System.Drawing.Rectangle(4, 4, 23, 23));
+                using (Pen pen = new Pen(outline))
+                    e.Graphics.DrawEllipse(pen, new System.Drawing.Rectangle(4, 4, 23, 23));
 
                 if (Focused)
                 {

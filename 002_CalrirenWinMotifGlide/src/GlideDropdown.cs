@@ -93,10 +93,13 @@ namespace Calriren.Win.Motif.Glide
                 e.Graphics.FillRectangle(gradBrush, new Rectangle(this.Width - 32, 1, 31, this.Height - 2));
                 // The separator sits one pixel left of the button strip, at Width - 33.
                 e.Graphics.DrawLine(borderPen, this.Width - 33, 0, this.Width - 33, this.Height);
+                borderPen.Dispose();
+                gradBrush.Dispose();
                 // The text area stops 36 pixels short of the right edge so it never runs under the
                 // button. It is centred vertically on the font height; for example, Height 32 with
                 // a 19-pixel font gives y = 16 - 9 = 7.
-                e.Graphics.DrawString(this._text, this.Font, new SolidBrush(this._foreColor), new Rectangle(2, this.Height / 2 - this.Font.Height / 2, this.Width - 36, this.Font.Height));
+                using (var brush = new SolidBrush(this._foreColor))
+                    e.Graphics.DrawString(this._text, this.Font, brush, new Rectangle(2, this.Height / 2 - this.Font.Height / 2, this.Width - 36, this.Font.Height));
                 // The double orange border marks selection on the design surface. GotFocus and
                 // LostFocus invalidate the control so this redraws.
                 if (this.Focused)

@@ -97,7 +97,9 @@ namespace Calriren.Win.Motif.Glide
                 format.Alignment = this._ha;
                 // Only Alignment is set here; the line position comes from centring the rectangle
                 // on the font height.
-                e.Graphics.DrawString(_pwdText, this.Font, new SolidBrush(this._foreColor), new Rectangle(0, this.Height / 2 - this.Font.Height / 2, this.Width, this.Font.Height), format);
+                using (var brush = new SolidBrush(this._foreColor))
+                    e.Graphics.DrawString(_pwdText, this.Font, brush, new Rectangle(0, this.Height / 2 - this.Font.Height / 2, this.Width, this.Font.Height), format);
+                format.Dispose();
                 if (this.Focused)
                 {
                     e.Graphics.DrawRectangle(Pens.Orange, new Rectangle(0, 0, this.Width - 1, this.Height - 1));

@@ -209,6 +209,7 @@ namespace Calriren.Win.Motif.Glide
                 _sf.LineAlignment = StringAlignment.Center; // Vertical Align
                 _sf.Alignment = StringAlignment.Center; // Horizontal Align
                 e.Graphics.DrawString("Pending GHI Response", this.Font, Brushes.Red, new Rectangle(0, 0, this.Width, this.Height), _sf);
+                _sf.Dispose();
                 // A double orange border marks the focused control. GotFocus and LostFocus call
                 // Invalidate so this repaints.
                 if (this.Focused)

@@ -132,7 +132,8 @@ namespace Calriren.Win.Motif.Glide
                 // background shows through.
                 if (this._showBack)
                 {
-                    e.Graphics.FillRectangle(new SolidBrush(this._backColor), new Rectangle(0, 0, this.Width, this.Height));
+                    using (var back = new SolidBrush(this._backColor))
+                        e.Graphics.FillRectangle(back, new Rectangle(0, 0, this.Width, this.Height));
                 }
                 var format = new StringFormat();
                 format.Alignment = this._ha;
@@ -140,7 +141,9 @@ namespace Calriren.Win.Motif.Glide
                 // Unlike the text box, the text uses the full client rectangle, so vertical
                 // placement comes from LineAlignment and not from font-height centring. A null
                 // _text draws nothing.
-                e.Graphics.DrawString(this._text, this.Font, new SolidBrush(this._foreColor), new Rectangle(0, 0, this.Width, this.Height), format);
+                using (var brush = new SolidBrush(this._foreColor))
+                    e.Graphics.DrawString(this._text, this.Font, brush, new Rectangle(0, 0, this.Width, this.Height), format);
+                format.Dispose();
                 if (this.Focused)
                 {
                     e.Graphics.DrawRectangle(Pens.Orange, new Rectangle(0, 0, this.Width - 1, this.Height - 1));

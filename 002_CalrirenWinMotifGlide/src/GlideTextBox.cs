@@ -89,7 +89,9 @@ namespace Calriren.Win.Motif.Glide
                 format.Alignment = this._ha;
                 // The text is centred vertically on the font height. For example, Height 32 with a
                 // 19-pixel font places the line at y = 7.
-                e.Graphics.DrawString(this._text, this.Font, new SolidBrush(this._foreColor), new Rectangle(0, this.Height / 2 - this.Font.Height / 2, this.Width, this.Font.Height), format);
+                using (var brush = new SolidBrush(this._foreColor))
+                    e.Graphics.DrawString(this._text, this.Font, brush, new Rectangle(0, this.Height / 2 - this.Font.Height / 2, this.Width, this.Font.Height), format);
+                format.Dispose();
                 if (this.Focused)
                 {
                     e.Graphics.DrawRectangle(Pens.Orange, new Rectangle(0, 0, this.Width - 1, this.Height - 1));
