@@ -73,13 +73,17 @@ namespace Calriren.Win.Motif.Glide
 
         private static Font LoadFont(int fontSize)
         {
-            // The byte array stays pinned for good: the private font collection keeps reading the
-            // font from this memory for as long as it lives. GDI makes its own copy.
-            byte[] data = Resources.DroidSans;
-            IntPtr fontData = GCHandle.Alloc(data, GCHandleType.Pinned).AddrOfPinnedObject();
-            uint dummy = 0;
-            MYpfc.AddMemoryFont(fontData, data.Length);
-            AddFontMemResourceEx(fontData, (uint)data.Length, IntPtr.Zero, ref dummy);
+            // The font is registered once, from a byte array that stays pinned for good: the
+            // private font collection keeps reading it for as long as it lives. GDI makes its own
+            // copy.
+            if (MYpfc.Families.Length == 0)
+            {
+                byte[] data = Resources.DroidSans;
+                IntPtr fontData = GCHandle.Alloc(data, GCHandleType.Pinned).AddrOfPinnedObject();
+                uint dummy = 0;
+                MYpfc.AddMemoryFont(fontData, data.Length);
+                AddFontMemResourceEx(fontData, (uint)data.Length, IntPtr.Zero, ref dummy);
+            }
             // Only the first family in the private collection is used.
             return new Font(MYpfc.Families[0], fontSize);
         }
